@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class PlayRateFps1 : MonoBehaviour {
+
+	public static PlayRateFps1 playRateScript;
+	public GameObject playRateFps1;
+
+	private GameState preState;
+	
+	
+	void Start () {
+		playRateScript = this;
+	}
+	
+	void Update () {
+		
+	}
+
+	public void ShowPlayRate(){
+		// Remembers the prior state so Close can restore it instead of assuming MENU.
+		preState = GameR.gameState;
+		GameR.gameState = GameState.RATE;
+		playRateFps1.SetActive (true);
+	}
+
+	public void PlayRateBtnResponse(){
+		switch (BtnClick.btnname) {
+		case "Close":
+			GameR.SetGameState (preState);
+			playRateFps1.SetActive (false);
+			break;
+		case "Rate":
+			U3dCallAndroid.rateGame ();
+
+			break;
+		}
+	}
+
+}
