@@ -112,6 +112,9 @@ public class OverUI: MonoBehaviour
 						case GameMode.LevelMode:
 							LevelModeManager.curSelectLevel -- ;
 							break;
+						case GameMode.ZombieMode:
+							ZombieQModeManager.curSelectLevel -- ;
+							break;
 						default:
 							break;
 					}

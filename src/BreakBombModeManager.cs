@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Bomb-break rounds: the selected level has curSelectLevel + 2 gangsters.
+/// </summary>
+public class BreakBombModeManager : MonoBehaviour
+{
+	public static BreakBombModeManager breakBombModeManager;
+	public static int curSelectLevel = 1;
+	public static int killedCount = 0;
+	public static int headshots = 0;
+	public static float playTime = 0f;
+
+	void Awake ()
+	{
+		breakBombModeManager = this;
+	}
+
+	public void CreateQGangsters ()
+	{
+		killedCount = 0;
+		headshots = 0;
+		playTime = Time.time;
+		GangsterQModeManager.CreateRoles (transform, "Gangster", curSelectLevel + 2);
+	}
+}

@@ -1,0 +1,17 @@
+public enum GameState
+{
+	NONE,
+	MENU,
+	WEAPON,
+	SHOP2,
+	SETTING,
+	LEVEL,
+	RANK,
+	MAP,
+	RATE,
+	EXIT,
+	PROGRESS,
+	PAUSE,
+	QGAMEOVER,
+	GAMEPLAY
+}
