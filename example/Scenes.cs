@@ -34,6 +34,7 @@ public static class Scenes
 		Loading l = loading.AddComponent<Loading> ();
 		l.loadingPanel = Panel ("Panel", loading);
 		Label ("Label", l.loadingPanel, "Loading...");
+		l.loadingPanel.SetActive (false);
 		Message ();
 
 		GameObject menu = Obj ("Menu", null);

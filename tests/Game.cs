@@ -37,6 +37,11 @@ public static class Game
 		PreviewLabs.PlayerPrefs.DeleteAll ();
 		log = new StringWriter ();
 		Console.SetOut (log);
+		Behind ();
+		Scenes.Register (() => GameR.gameSoundRes = GameObject.FindGameObjectWithTag ("Games").GetComponent<GameSoundResR> ());
+		Application.LoadLevel (0);
+		Application.Frame (Commands.frame);
+		// The old scene's scripts ran in that frame; the new scene's start in the next one.
 		GameR.gameState = GameState.NONE;
 		MenuFps1.bStarted = false;
 		Ads.bFirst = true;
@@ -46,10 +51,6 @@ public static class Game
 		GoogleMobileAds.Api.InterstitialAd.fill = true;
 		Time.timeScale = 1f;
 		GangsterQModeManager.eCount = 4;
-		Behind ();
-		Scenes.Register (() => GameR.gameSoundRes = GameObject.FindGameObjectWithTag ("Games").GetComponent<GameSoundResR> ());
-		Application.LoadLevel (0);
-		Application.Frame (Commands.frame);
 		if (toMenu) {
 			Run ("wait 1.5");
 		}
@@ -85,6 +86,11 @@ public static class Game
 	public static string Text (string path)
 	{
 		return Get<UILabel> (path).text;
+	}
+
+	public static float Alpha (string path)
+	{
+		return Get<UIPanel> (path).alpha;
 	}
 
 	public static bool Shown (string path)

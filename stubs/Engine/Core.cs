@@ -123,11 +123,12 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Finds an active object by name, or by a path "a/b/c" that ends in it, as Unity does.
+		/// Finds an active object by name, or by a path "a/b/c" that ends in it, as Unity does; a
+		/// path that starts with "/" starts at a root object.
 		/// </summary>
 		public static GameObject Find (string name)
 		{
-			string[] parts = name.Split ('/');
+			string[] parts = name.TrimStart ('/').Split ('/');
 			foreach (GameObject go in Application.objects) {
 				Transform t = go.transform;
 				int i = parts.Length - 1;
@@ -135,7 +136,7 @@ namespace UnityEngine
 					t = t.parent;
 					i--;
 				}
-				if (i < 0 && go.activeInHierarchy) {
+				if (i < 0 && go.activeInHierarchy && (t == null || !name.StartsWith ("/"))) {
 					return go;
 				}
 			}
