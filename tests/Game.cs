@@ -50,7 +50,9 @@ public static class Game
 		Ads.showAdsCount = 0;
 		GoogleMobileAds.Api.InterstitialAd.fill = true;
 		Time.timeScale = 1f;
+		Time.time = 0f;
 		GangsterQModeManager.eCount = 4;
+		GameManagerR.rewardCoins = 0;
 		if (toMenu) {
 			Run ("wait 1.5");
 		}
