@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using Xunit;
@@ -38,10 +39,10 @@ public class ServerTests
 		return url;
 	}
 
-	static WebApplication Serve (params string[] codes)
+	static async Task<WebApplication> Serve (params string[] codes)
 	{
 		WebApplication app = GameServer.Create (new string[] { "--urls", Proxy () }.Concat (codes).ToArray ());
-		app.StartAsync ().Wait ();
+		await app.StartAsync ();
 		return app;
 	}
 
@@ -60,9 +61,9 @@ public class ServerTests
 	}
 
 	[Fact]
-	public void LoginFillsTheSessionAndThePlayer ()
+	public async Task LoginFillsTheSessionAndThePlayer ()
 	{
-		using (WebApplication app = Serve ()) {
+		await using (WebApplication app = await Serve ()) {
 			Call (GameR.gameManagerInterface.loginByDevNo (1, "dev-1", 1, 3, "Ann", callback.gameObject, "Done"));
 			Assert.Equal (0, GameManagerInterface.ret);
 			string session = GameManagerInterface.session;
@@ -75,27 +76,27 @@ public class ServerTests
 			Assert.Equal (pid, new PlayerR ().pid);
 			Assert.True (PlayerRManager.player.data);
 			Assert.NotEqual (session, GameManagerInterface.session);
-			app.StopAsync ().Wait ();
+			await app.StopAsync ();
 		}
 	}
 
 	[Fact]
-	public void AReplyThatIsNotJsonLeavesRetAtMinusOne ()
+	public async Task AReplyThatIsNotJsonLeavesRetAtMinusOne ()
 	{
-		using (WebApplication app = WebApplication.Create (new string[] { "--urls", Proxy () })) {
+		await using (WebApplication app = WebApplication.Create (new string[] { "--urls", Proxy () })) {
 			app.MapPost ("/games3/api", () => "not json");
-			app.StartAsync ().Wait ();
+			await app.StartAsync ();
 			GameManagerInterface.ret = 0;
 			Call (GameR.gameManagerInterface.loginByDevNo (1, "dev-1", 1, 3, "Ann", callback.gameObject, "Done"));
 			Assert.Equal (-1, GameManagerInterface.ret);
-			app.StopAsync ().Wait ();
+			await app.StopAsync ();
 		}
 	}
 
 	[Fact]
-	public void ACodeGivesItsGoodOnce ()
+	public async Task ACodeGivesItsGoodOnce ()
 	{
-		using (WebApplication app = Serve ("GIFT=7")) {
+		await using (WebApplication app = await Serve ("GIFT=7")) {
 			Call (GameR.gameManagerInterface.exchangeGood ("GIFT", 1, callback.gameObject, "Done"));
 			Assert.Equal (0, GameManagerInterface.ret);
 			Assert.Equal ("7", GameManagerInterface.good_id);
@@ -104,7 +105,7 @@ public class ServerTests
 			Assert.Null (GameManagerInterface.good_id);
 			Call (GameR.gameManagerInterface.exchangeGood ("NONE", 1, callback.gameObject, "Done"));
 			Assert.Equal (1, GameManagerInterface.ret);
-			app.StopAsync ().Wait ();
+			await app.StopAsync ();
 		}
 	}
 
