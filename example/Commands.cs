@@ -15,11 +15,12 @@ public static class Commands
 	{
 		string[] words = line.Trim ().Split (' ');
 		string rest = line.Trim ().Substring (words [0].Length).Trim ();
-		GameObject go = words.Length > 1 ? GameObject.Find (words [0] == "click" ? rest : words [1]) : null;
-		switch (words [0]) {
-		case "":
-		case "#":
+		string path = words [0] == "click" || words.Length < 2 ? rest : words [1];
+		GameObject go = GameObject.Find (path);
+		if (words [0] == "" || words [0].StartsWith ("#")) {
 			return;
+		}
+		switch (words [0]) {
 		case "wait":
 			for (float t = 0f; t < float.Parse (words [1], CultureInfo.InvariantCulture) - 0.001f; t += frame) {
 				Application.Frame (frame);
@@ -33,7 +34,7 @@ public static class Commands
 			break;
 		default:
 			if (go == null) {
-				Console.WriteLine ("not found: " + (words.Length > 1 ? words [1] : ""));
+				Console.WriteLine ("not found: " + path);
 			} else if (words [0] == "click") {
 				go.SendMessage ("OnClick");
 			} else if (words [0] == "slide") {
