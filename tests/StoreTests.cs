@@ -164,7 +164,10 @@ public class StoreTests
 		Assert.Contains ("AdMob interstitial shown", printed);
 		Assert.Equal (GameState.PROGRESS, GameR.gameState);
 		Assert.Equal ("map2", Game.Get<UISprite> ("Store/Progress/Map").spriteName);
-		Game.Run ("wait 0.5");
+		Assert.InRange (Game.Get<UISlider> ("Store/Progress/Slider").value, 0.3f, 0.9f);
+		Game.Run ("wait 0.1");
+		Assert.Equal (1f, Game.Get<UISlider> ("Store/Progress/Slider").value);
+		Game.Run ("wait 0.4");
 		Assert.Equal (2, Application.loadedLevel);
 		Assert.Equal (GameState.GAMEPLAY, GameR.gameState);
 		Assert.True (Game.Shown ("LevelModeManager/Gangster4") && !Game.Shown ("LevelModeManager/Gangster5"));
