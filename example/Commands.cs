@@ -15,8 +15,6 @@ public static class Commands
 	{
 		string[] words = line.Trim ().Split (' ');
 		string rest = line.Trim ().Substring (words [0].Length).Trim ();
-		string path = words [0] == "click" || words.Length < 2 ? rest : words [1];
-		GameObject go = GameObject.Find (path);
 		if (words [0] == "" || words [0].StartsWith ("#")) {
 			return;
 		}
@@ -33,6 +31,8 @@ public static class Commands
 			Show (rest);
 			break;
 		default:
+			string path = words [0] == "click" || words.Length < 2 ? rest : words [1];
+			GameObject go = GameObject.Find (path);
 			if (go == null) {
 				Console.WriteLine ("not found: " + path);
 			} else if (words [0] == "click") {

@@ -86,7 +86,9 @@ namespace UnityEngine
 		public void SetActive (bool value)
 		{
 			active = value;
-			Application.AwakeAll ();
+			if (value) {
+				Application.AwakeAll ();
+			}
 		}
 
 		public T GetComponent<T> () where T : class
@@ -104,7 +106,9 @@ namespace UnityEngine
 			T c = new T ();
 			c.gameObject = this;
 			components.Add (c);
-			Application.AwakeAll ();
+			if (c is MonoBehaviour) {
+				Application.AwakeAll ();
+			}
 			return c;
 		}
 
@@ -235,7 +239,12 @@ namespace UnityEngine
 
 		public void StartCoroutine (string methodName)
 		{
-			StartCoroutine ((IEnumerator)GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke (this, null));
+			StartCoroutine ((IEnumerator)Method (methodName).Invoke (this, null));
+		}
+
+		MethodInfo Method (string methodName)
+		{
+			return GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		}
 
 		public void Invoke (string methodName, float time)
@@ -248,7 +257,7 @@ namespace UnityEngine
 		/// </summary>
 		internal void Call (string methodName, object value = null)
 		{
-			MethodInfo m = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo m = Method (methodName);
 			if (m == null) {
 				return;
 			}
