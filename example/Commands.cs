@@ -59,6 +59,10 @@ public static class Commands
 	static void Show (string under)
 	{
 		GameObject top = under == "" ? null : GameObject.Find (under);
+		if (under != "" && top == null) {
+			Console.WriteLine ("not found: " + under);
+			return;
+		}
 		foreach (Transform transform in UnityEngine.Object.FindObjectsOfType<Transform> ()) {
 			GameObject go = transform.gameObject;
 			string path = go.name;

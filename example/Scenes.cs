@@ -242,6 +242,8 @@ public static class Scenes
 		QDT q = marks.AddComponent<QDT> ();
 		q.success = Sprite ("Success", marks, "success").gameObject;
 		q.fail = Sprite ("Fail", marks, "fail").gameObject;
+		q.success.SetActive (false);
+		q.fail.SetActive (false);
 
 		GameObject gamePlay = Obj ("GamePlay", null);
 		gamePlay.tag = "GamePlay";

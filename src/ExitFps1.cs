@@ -14,10 +14,13 @@ public class ExitFps1 : MonoBehaviour
 
 	/// <summary>
 	/// "Yes" (quit) shows only when bExit; otherwise the dialog can only be closed.
+	/// Shown again while open, it keeps the state from before it opened.
 	/// </summary>
 	public void ShowExit (bool bExit)
 	{
-		preState = GameR.gameState;
+		if (GameR.gameState != GameState.EXIT) {
+			preState = GameR.gameState;
+		}
 		GameR.gameState = GameState.EXIT;
 		exitFps1.SetActive (true);
 		yesBtn.SetActive (bExit);

@@ -67,6 +67,9 @@ public class MenuTests
 		Game.Run ("click Exit/Panel/No", "key Escape");
 		Assert.True (Game.Shown ("Exit/Panel/Yes"));
 		Assert.Equal (1, Ads.showAdsCount);
+		Game.Run ("key Escape", "click Exit/Panel/No");
+		Assert.Equal (GameState.MENU, GameR.gameState);
+		Game.Run ("key Escape");
 		bool quit = false;
 		Action onQuit = () => quit = true;
 		Application.quitting += onQuit;
