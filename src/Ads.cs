@@ -58,9 +58,10 @@ public class Ads : MonoBehaviour {
 	
 	/// <summary>
 	/// Reloads skip OnAdLoaded so later loads never touch the loading screen; AdClosed is
-	/// reattached because each call creates a new interstitial.
+	/// reattached because each call destroys the interstitial and creates a new one.
 	/// </summary>
 	public void loadAdMobInterstitialM2(){
+		interstitial.Destroy();
 		interstitial				= new InterstitialAd(INTERSID);
 		interstitial.OnAdClosed		+= AdClosed;
 		

@@ -172,12 +172,12 @@ public class ModeManagerR
 	{
 		this.knifeModeActive = PreviewLabs.PlayerPrefs.GetBool (ModeManagerR.ModeActive + GameMode.KnifeMode, false);
 		this.sniperModeActive = PreviewLabs.PlayerPrefs.GetBool (ModeManagerR.ModeActive + GameMode.SniperMode, false);
-		// The loaded value is replaced by 4 on the next line.
+		// The loaded value is raised to at least 4 on the next line.
 		this.zombieModeLevel = PreviewLabs.PlayerPrefs.GetInt (ModeManagerR.ZombieModeLevel, 1);
 	
 
 		//新解锁僵尸模式关卡
-		this.zombieModeLevel = 4;
+		this.zombieModeLevel = System.Math.Max (this.zombieModeLevel, 4);
 		curMode = GameMode.LevelMode;
 	}
 

@@ -274,10 +274,10 @@ public class OverUI: MonoBehaviour
 					Debug.Log(player.shootCount);
 					int stars = 0;
 					Debug.Log("score:"+score);
-					// If nothing was hit, 3 stars are given, which covers 0/0 as well. Ratios
+					// If nothing was shot, 3 stars are given, which covers 0/0 as well. Ratios
 					// above 0.7 also get 3 stars, ratios above 0.5 get 2, and anything lower gets
 					// 1.
-					if( score> 0.7f || player.shoothited == 0){
+					if( score> 0.7f || player.shootCount == 0){
 						stars = 3;
 						Invoke("star1",1f);
 						Invoke("star2",2f);
@@ -334,7 +334,7 @@ public class OverUI: MonoBehaviour
 					Debug.Log(player.shootCount);
 					int stars = 0;
 					Debug.Log("score:"+score);
-					if( score> 0.7f || player.shoothited == 0){
+					if( score> 0.7f || player.shootCount == 0){
 						stars = 3;
 						Invoke("star1",1f);
 						Invoke("star2",2f);
@@ -379,7 +379,7 @@ public class OverUI: MonoBehaviour
 					Debug.Log(player.shootCount);
 					int stars = 0;
 					Debug.Log("score:"+score);
-					if( score> 0.7f || player.shoothited == 0){
+					if( score> 0.7f || player.shootCount == 0){
 						stars = 3;
 						Invoke("star1",1f);
 						Invoke("star2",2f);
@@ -421,7 +421,7 @@ public class OverUI: MonoBehaviour
 					Debug.Log(player.shootCount);
 					int stars = 0;
 					Debug.Log("score:"+score);
-					if( score> 0.7f || player.shoothited == 0){
+					if( score> 0.7f || player.shootCount == 0){
 						stars = 3;
 						Invoke("star1",1f);
 						Invoke("star2",2f);

@@ -265,6 +265,7 @@ public class StoreFps1 : MonoBehaviour
                 UnityAds.unityads.ShowRewordAds();
                 break;
             case "PlayBtn":
+                isClickSound = false;
                 storeScript.ShowLevel(false);
                 GameSoundResR.gameSoundRes.ButtonClick();
                 break;
@@ -891,12 +892,16 @@ public class StoreFps1 : MonoBehaviour
     }
 
     /// <summary>
-    /// preState is saved before gameState changes so that ExitBtn can return to the previous tab.
+    /// preState is saved before gameState changes so that ExitBtn can return to the previous tab;
+    /// a call from the level screen itself (paging, picking a mission) keeps it.
     /// Unlike the other tabs, the store panel fades back here because the map screen replaces it.
     /// </summary>
     public void ShowLevel(bool bSelectedLevel)
     {
-        preState = GameR.gameState;
+        if (GameR.gameState != GameState.LEVEL)
+        {
+            preState = GameR.gameState;
+        }
         ShowMode();
         if (GameR.gameState != GameState.LEVEL)
         {

@@ -130,6 +130,7 @@ public class RulesTests
 		ModeManagerR again = new ModeManagerR ();
 		Assert.True (again.getModeActive (GameMode.KnifeMode));
 		Assert.False (again.getModeActive (GameMode.SniperMode));
+		Assert.Equal (40, again.zombieModeLevel);
 	}
 
 	[Fact]

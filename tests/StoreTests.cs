@@ -22,7 +22,7 @@ public class StoreTests
 		Assert.Equal (1f, Game.Alpha ("Store/Rank"));
 		Assert.Equal (0f, Game.Alpha ("Store/Setting"));
 		Assert.True (Game.Shown ("Store/Main/Tab3") && !Game.Shown ("Store/Main/Tab1"));
-		Game.Run ("click Store/Main/LevelBtn", "wait 0.4");
+		Game.Run ("click Store/Main/LevelBtn", "click Store/Level/LR/NextBtn", "wait 0.4");
 		Assert.Equal (GameState.LEVEL, GameR.gameState);
 		Assert.Equal (0f, Game.Alpha ("Store/Main"));
 		Game.Run ("click Store/Level/ExitBtn", "wait 0.4");

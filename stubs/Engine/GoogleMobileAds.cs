@@ -1,5 +1,6 @@
 // Stand-in for the AdMob SDK (GoogleMobileAds): no ad network is reached. An interstitial loads at
-// once while the network has a fill; Show prints, unloads and closes it. Banners print.
+// once while the network has a fill; Show prints, unloads and closes it; Destroy unloads it.
+// Banners print.
 using System;
 using UnityEngine;
 
@@ -73,6 +74,11 @@ namespace GoogleMobileAds.Api
 		public bool IsLoaded ()
 		{
 			return loaded;
+		}
+
+		public void Destroy ()
+		{
+			loaded = false;
 		}
 
 		public void Show ()
