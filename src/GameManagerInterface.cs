@@ -18,24 +18,24 @@ public class GameManagerInterface
 	public const string Server = "http://game-server.example:8080/games3/api?func=";
 	public static string session = null;
 	public static string good_id = null;
-	public static System.Collections.ArrayList usersArray = new System.Collections.ArrayList ();
-	public static System.Collections.ArrayList rankUsersArray = new System.Collections.ArrayList ();
+	public static ArrayList usersArray = new ArrayList ();
+	public static ArrayList rankUsersArray = new ArrayList ();
 	public static int ret = -1;
 	public static RMD rmd = null;
 	
 	private void Reset ()
 	{
 		good_id = null;
-		usersArray = new System.Collections.ArrayList ();
-		rankUsersArray = new System.Collections.ArrayList ();
+		usersArray = new ArrayList ();
+		rankUsersArray = new ArrayList ();
 		ret = -1;
 	}
 	
 	private void Reset2 ()
 	{
 		good_id = null;
-		usersArray = new System.Collections.ArrayList ();
-		rankUsersArray = new System.Collections.ArrayList ();
+		usersArray = new ArrayList ();
+		rankUsersArray = new ArrayList ();
 		ret = -1;
 	}
 	
@@ -52,11 +52,11 @@ public class GameManagerInterface
 		Reset2 ();
 		
 		Hashtable data = new Hashtable ();
-		data ["gid"] = string.Empty + gid;
+		data ["gid"] = "" + gid;
 		data ["devn"] = devn;
 		data ["jdtm"] = "2014-10-20 10:30:30";
-		data ["init"] = string.Empty + init;
-		data ["himg"] = string.Empty + himg;
+		data ["init"] = "" + init;
+		data ["himg"] = "" + himg;
 		data ["name"] = name;
 		data ["data"] = U3dCallAndroid.a;
 		
@@ -110,7 +110,7 @@ public class GameManagerInterface
 
 			}
 			
-		} catch (Exception e) {
+		} catch (Exception) {
 		}
 	}
 	
@@ -125,7 +125,7 @@ public class GameManagerInterface
 
 				Hashtable data = new Hashtable ();
 				data ["code"] = code;
-				data ["gid"] = string.Empty + gid;
+				data ["gid"] = "" + gid;
 
 				string str_params = JsonMapper.ToJson (data);
 				byte[] post_data = System.Text.Encoding.UTF8.GetBytes (str_params);
@@ -168,7 +168,7 @@ public class GameManagerInterface
 				Debug.Log ("good_id:" + good_id);
 			}
 			
-		} catch (Exception e) {
+		} catch (Exception) {
 		}
 	}
  
@@ -187,7 +187,7 @@ public class GameManagerInterface
 			rmd.setMsg (data ["msg"].ToString ());
 			rmd.setData (data ["data"]);
 			
-		} catch (Exception e) {
+		} catch (Exception) {
 		}
 
 		return rmd;
