@@ -37,9 +37,7 @@ public class Ads : MonoBehaviour {
 
 	public void showAdmob(){
 		try {
-			string ID				= BANNERID;
-				
-			_bannerView				= new BannerView(ID, AdSize.Banner, AdPosition.Top);
+			_bannerView				= new BannerView(BANNERID, AdSize.Banner, AdPosition.Top);
 			AdRequest request 		= new AdRequest.Builder().Build();
 			_bannerView.LoadAd(request);
 		}catch(Exception){

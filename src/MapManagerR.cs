@@ -182,7 +182,6 @@ public class MapManagerR
 	{
 		// For example, level 11 gives (11-1)%10=0, and mapMaping[0]+1 = 10. A level below 1 gives
 		// a negative index and throws.
-		int yu = (level - 1) % 10;
-		return mapMaping [yu] + 1;
+		return mapMaping [(level - 1) % 10] + 1;
 	}
 }
