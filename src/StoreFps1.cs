@@ -419,10 +419,10 @@ public class StoreFps1 : MonoBehaviour
                 int clipPrice = g2.getClipPrice();
                 // Clips are bought 5 at a time, and the amount returned by Buy is added, so a
                 // partly failed purchase adds only what was paid for.
-                int cost = Shop.Buy(5, clipPrice);
-                if (cost > 0)
+                int boughtClips = Shop.Buy(5, clipPrice);
+                if (boughtClips > 0)
                 {
-                    g2.setClips(g2.clips + cost);
+                    g2.setClips(g2.clips + boughtClips);
                     ShowWp();
                     GameR.gameSoundRes.PlayBuyBullet();
                 }
@@ -441,11 +441,11 @@ public class StoreFps1 : MonoBehaviour
                 {
                     // Defence costs one coin per point, and the defence added equals the amount
                     // Buy returns.
-                    int cost1 = Shop.Buy(num, 1);
-                    if (cost1 > 0)
+                    int boughtDefense = Shop.Buy(num, 1);
+                    if (boughtDefense > 0)
                     {
                     
-                        PlayerRManager.player.setDefense(PlayerRManager.player.defense + cost1);
+                        PlayerRManager.player.setDefense(PlayerRManager.player.defense + boughtDefense);
                         ShowSetting();
                     }
                 }
@@ -493,10 +493,10 @@ public class StoreFps1 : MonoBehaviour
 
                 break;
             case "Map1Mode3":
-                int RescueHostageMap = int.Parse(UIButton.current.transform.parent.name.Replace("Map", ""));
+                int BombBreakModeMap = int.Parse(UIButton.current.transform.parent.name.Replace("Map", ""));
                 // This board id is offset by 12, after the level-mode and zombie boards. It shows
                 // the bomb-break progress for that map.
-                U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getBombBreakModeLevel(RescueHostageMap - 1), RescueHostageMap + 12);
+                U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getBombBreakModeLevel(BombBreakModeMap - 1), BombBreakModeMap + 12);
                 break;
 
             default:
